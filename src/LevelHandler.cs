@@ -1,0 +1,37 @@
+using System;
+using UnityEngine;
+
+public class LevelHandler : MonoBehaviour 
+{
+	public GameObject[] Levels;
+	public GameObject Environment;
+
+
+
+	void Awake()
+	{		
+		if (Environment)
+			Environment.SetActive (true);
+	}
+
+	void Start () 
+	{
+		EnableLevel ();
+	}
+
+	/// <summary>
+	/// currentLevelNumber must index Levels. Every level except the current one is destroyed, not
+	/// just disabled.
+	/// </summary>
+	void EnableLevel()
+	{
+		Levels [GameManager.currentLevelNumber].SetActive (true);
+
+		for (int i = Levels.Length, j = 0; j < i; j++)
+		{
+			if (j != GameManager.currentLevelNumber)
+				Destroy (Levels [j]);
+		}
+	}
+
+}
