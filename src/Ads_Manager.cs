@@ -161,6 +161,8 @@ public class Ads_Manager : MonoBehaviour
 
       public void ShowSmallAdmobBanner()
       {
+            if (SmallBannerOnceLoaded && CheckInitialization())
+                smallbannerView.Show();
       }
 
       public void HideSmallAdmobBanner()
@@ -172,6 +174,8 @@ public class Ads_Manager : MonoBehaviour
 
       public void ShowLargeAdmobBanner()
       {
+            if (LargeBannerOnceLoaded && CheckInitialization())
+                largebannerView.Show();
       }
 
       public void HideLargeAdmobBanner()
@@ -205,6 +209,8 @@ public class Ads_Manager : MonoBehaviour
 
       public void ShowInterstitial()
       {
+            if (CheckInitialization() && interstitial.IsLoaded())
+                interstitial.Show();
       }
 
       #region Small Banner callback handlers
@@ -313,13 +319,21 @@ public class Ads_Manager : MonoBehaviour
 
       public void ShowUnityVideoAd() 
       {
+            if (Advertisement.IsReady("video"))
+                Advertisement.Show("video");
       }
 
       public void Show_Unity()
       {
+            if (Advertisement.IsReady())
+                Advertisement.Show();
       }
 
       public void Show_Unity_Admob()
       {
+            if (Advertisement.IsReady())
+                Advertisement.Show();
+            else
+                ShowInterstitial();
       }
 }

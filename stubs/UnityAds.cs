@@ -1,5 +1,6 @@
 // Stand-in for the Unity Ads SDK (UnityEngine.Advertisements). There is no ad service here: once
-// initialised an ad is always ready, and initialising or showing writes a line naming the ad.
+// initialised on a supported platform an ad is always ready, and initialising or showing one
+// writes a line naming the ad.
 namespace UnityEngine.Advertisements
 {
 	public static class Advertisement
@@ -13,7 +14,7 @@ namespace UnityEngine.Advertisements
 			Debug.Log("Unity Ads initialised with game id " + gameId);
 		}
 
-		public static bool IsReady(string placementId = null) => isInitialized;
+		public static bool IsReady(string placementId = null) => isSupported && isInitialized;
 		public static void Show(string placementId = null) => Debug.Log("Unity ad " + (placementId ?? "default") + " shown");
 	}
 }
