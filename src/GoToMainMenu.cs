@@ -7,10 +7,11 @@ public class GoToMainMenu : MonoBehaviour
 	private bool OnlyOnce;
 	void Start () {
 		OnlyOnce = true;
-		// t2 is empty, so this call does nothing.
+		// The loading scene shows for two seconds, then t2 opens the main menu.
 		Invoke ("t2",2f);
 	}
 
 	void t2(){
+		Application.LoadLevel ("MainMenu");
 	}
 }
