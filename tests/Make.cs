@@ -31,6 +31,28 @@ static class Make
 
 	public static T Add<T>(bool active = true) where T : Component, new() => Obj(typeof(T).Name, active).AddComponent<T>();
 
+	/// <summary>Fills each unset GameObject field of a script with a new object named after the field.</summary>
+	public static T Wire<T>(T script, Action<GameObject> each = null) where T : Component
+	{
+		foreach (var f in typeof(T).GetFields())
+			if (f.FieldType == typeof(GameObject) && f.GetValue(script) == null)
+			{
+				var g = Obj(f.Name);
+				each?.Invoke(g);
+				f.SetValue(script, g);
+			}
+		return script;
+	}
+
+	public static GameObject Lifter(GameObject g, bool driving)
+	{
+		g.tag = "Player";
+		g.AddComponent<BoxCollider>();
+		g.AddComponent<RCC_CarControllerV3>().enabled = driving;
+		g.AddComponent<Rigidbody>().isKinematic = !driving;
+		return g;
+	}
+
 	public static Collider Body(string tag)
 	{
 		var g = Obj(tag);
@@ -57,9 +79,7 @@ static class Make
 		gm.loadingPanel = Obj("loadingPanel");
 		gm.levelDescriptionText = Add<Text>();
 		gm.levelNameText = Add<Text>();
-		var lifter = Body("Player").gameObject;
-		lifter.AddComponent<RCC_CarControllerV3>().enabled = false;
-		lifter.AddComponent<Rigidbody>().isKinematic = true;
+		Lifter(Obj("Lifter"), false);
 		return gm;
 	}
 }
