@@ -154,8 +154,9 @@ public static class Program
 			Add<Rigidbody>(lifter).isKinematic = true;
 			Body("Cargo", "Carry");
 			Body("Ground", "Ground");
-			Add<AudioSource>(Obj("Fork"));
-			Add<LiftUpDown>(GameObject.Find("Fork"));
+			var fork = Obj("Fork");
+			Add<AudioSource>(fork);
+			Add<LiftUpDown>(fork);
 			Add<LiftUPDownControl>(Obj("LiftButtons"));
 			var timer = Obj("Timer");
 			Add<Text>(timer);
