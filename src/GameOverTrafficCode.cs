@@ -25,11 +25,10 @@ public class GameOverTrafficCode : MonoBehaviour
 
 	void OnTriggerEnter(Collider col)
 	{
+		// Fire shows at once and the panel a second later.
 		if (col.gameObject.tag == "Player") {
-
+			Invoke ("t1",1f);
+			Fire.SetActive (true);
 		}
-		// Runs for any collider, not just Player. Fire shows at once and the panel a second later.
-		Invoke ("t1",1f);
-		Fire.SetActive (true);
     }
 }

@@ -135,9 +135,10 @@ public class ComponentTests
 		var drop = Make.Wire(Make.Add<CarDropGameOver>(), g => g.SetActive(false));
 		var crash = Make.Wire(Make.Add<GameOverTrafficCode>(), g => g.SetActive(g.name == "Lifter"));
 		Make.Touch(drop, Make.Body("Player"));
-		Assert.False(drop.fire.activeSelf);
+		Make.Touch(crash, Make.Body("Traffic"));
+		Assert.False(drop.fire.activeSelf || crash.Fire.activeSelf);
 		Make.Touch(drop, Make.Body("CarUP"));
-		Make.Touch(crash, Make.Body("Ground"));
+		Make.Touch(crash, Make.Body("Player"));
 		Assert.True(drop.fire.activeSelf && crash.Fire.activeSelf);
 		Assert.False(drop.GameOver.activeSelf || crash.GameOverPannel.activeSelf);
 		Engine.Step(1.05f);
