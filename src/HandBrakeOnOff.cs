@@ -41,9 +41,9 @@ public class HandBrakeOnOff : MonoBehaviour
         Handbrake.SetActive(true); 
         brake.SetActive(false);
         brake.gameObject.GetComponent<Image>().enabled = false;
-        brake.gameObject.GetComponent<Button>().enabled = true;
+        brake.gameObject.GetComponent<Button>().enabled = false;
         Handbrake.gameObject.GetComponent<Image>().enabled = true;
-        Handbrake.gameObject.GetComponent<Button>().enabled = false;
+        Handbrake.gameObject.GetComponent<Button>().enabled = true;
 
     }
 

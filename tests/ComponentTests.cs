@@ -230,8 +230,8 @@ public class ComponentTests
 		brakes.Handbrake.SetActive(false);
 		brakes.brake.SetActive(true);
 		brakes.brakeButton();
-		Assert.True(brakes.Handbrake.activeSelf && brakes.brake.GetComponent<Button>().enabled);
-		Assert.False(brakes.brake.activeSelf || brakes.Handbrake.GetComponent<Button>().enabled);
+		Assert.True(brakes.Handbrake.activeSelf && brakes.Handbrake.GetComponent<Button>().enabled);
+		Assert.False(brakes.brake.activeSelf || brakes.brake.GetComponent<Button>().enabled);
 		brakes.HandbrakeButton();
 		Assert.Contains("handbrakeWOrk", Make.Log.ToString());
 	}
