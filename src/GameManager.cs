@@ -183,8 +183,8 @@ public class GameManager : MonoBehaviour
         PausePannel.SetActive(true);
         if (showAdOnce) {
             showAdOnce = false;
-            // ShowPauseAd sets timeScale to 0, so time freezes only after this delay. Resume puts
-            // it back to 1.
+            // ShowPauseAd sets timeScale to 0, so time freezes only after this delay. Resume cancels
+            // it if still pending and puts the scale back to 1.
             Invoke("ShowPauseAd", 0.1f);
             HideSmallBanner();
             ShowLargeBanner();
@@ -197,6 +197,7 @@ public class GameManager : MonoBehaviour
     public void Resume()
     {
         showAdOnce = true;
+        CancelInvoke("ShowPauseAd");
         Time.timeScale = 1;                                             //resetting the game's timescale.
         PlayerPrefs.SetInt("S", 0);
         Lifter.enabled = true;                                          //enabling the lifter character movement.

@@ -104,10 +104,12 @@ namespace UnityEngine
 	{
 		internal bool awake, started;
 
-		public void Invoke(string methodName, float time) => Engine.Schedule(this, time, () => Call(methodName));
+		public void Invoke(string methodName, float time) => Engine.Schedule(this, time, () => Call(methodName), methodName);
+
+		public void CancelInvoke(string methodName) => Engine.Cancel(this, methodName);
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate) =>
-			Engine.Schedule(this, time, () => { Call(methodName); InvokeRepeating(methodName, repeatRate, repeatRate); });
+			Engine.Schedule(this, time, () => { Call(methodName); InvokeRepeating(methodName, repeatRate, repeatRate); }, methodName);
 
 		public void StartCoroutine(IEnumerator routine) => Engine.Resume(this, routine);
 
@@ -128,7 +130,7 @@ namespace UnityEngine
 	public static class Engine
 	{
 		internal static readonly List<GameObject> objects = new List<GameObject>();
-		static readonly List<(MonoBehaviour owner, double due, long frame, Action run)> timers = new List<(MonoBehaviour, double, long, Action)>();
+		static readonly List<(MonoBehaviour owner, double due, long frame, Action run, string name)> timers = new List<(MonoBehaviour, double, long, Action, string)>();
 		static double now;
 		static long frame;
 
@@ -183,7 +185,9 @@ namespace UnityEngine
 					b.Call("OnEnable");
 		}
 
-		internal static void Schedule(MonoBehaviour owner, float delay, Action run) => timers.Add((owner, now + delay, frame, run));
+		internal static void Schedule(MonoBehaviour owner, float delay, Action run, string name = null) => timers.Add((owner, now + delay, frame, run, name));
+
+		internal static void Cancel(MonoBehaviour owner, string name) => timers.RemoveAll(t => ReferenceEquals(t.owner, owner) && t.name == name);
 
 		internal static void Resume(MonoBehaviour owner, IEnumerator routine)
 		{
