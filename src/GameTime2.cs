@@ -6,7 +6,7 @@ public class GameTime2 : MonoBehaviour
 {
     /// <summary>
     /// The count goes down once per second of game time. It is shown before each step, so the label
-    /// stops at 00:00 when Seconds hits -1.
+    /// shows 00:-01 for the last second and stops there when Seconds hits -2.
     /// </summary>
     public int Seconds = 5;
     public Text TimeR;
@@ -40,9 +40,10 @@ public class GameTime2 : MonoBehaviour
             at = 0;
         }
 
-        // Hits -2 two ticks after the label shows 00:00. It then disables all ten lifters and
-        // shows the game-over object every frame until the scene changes.
+        // Hits -2 two ticks after the label shows 00:00. It then stops the count, disables all ten
+        // lifters and shows the game-over object every frame until the scene changes.
         if (Seconds == -2) {
+            timestop = false;
             Lift1.GetComponent<RCC_CarControllerV3>().enabled = false;
             Lift2.GetComponent<RCC_CarControllerV3>().enabled = false;
             Lift3.GetComponent<RCC_CarControllerV3>().enabled = false;
