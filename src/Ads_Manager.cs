@@ -186,12 +186,14 @@ public class Ads_Manager : MonoBehaviour
 
       public void DestroySmallBanner()
       {
-            smallbannerView.Destroy();
+            if (smallbannerView != null)
+                smallbannerView.Destroy();
       }
 
       public void DestroyLargeBanner()
       {
-            largebannerView.Destroy();
+            if (largebannerView != null)
+                largebannerView.Destroy();
       }
 
       /// <summary>

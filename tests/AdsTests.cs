@@ -23,6 +23,8 @@ public class AdsTests
 		Assert.False(copy.gameObject);
 		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
 
+		ads.DestroySmallBanner();
+		ads.DestroyLargeBanner();
 		ads.ShowInterstitial();
 		Assert.DoesNotContain("interstitial shown", Make.Log.ToString());
 		ads.ShowInterstitial();
