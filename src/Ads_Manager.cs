@@ -197,10 +197,12 @@ public class Ads_Manager : MonoBehaviour
       }
 
       /// <summary>
-      /// A new ad object is made on every call, so handlers attached to the old one no longer fire.
+      /// A new ad object is made on every call; the old one is destroyed first.
       /// </summary>
       private void RequestInterstitial()
       {
+            if (interstitial != null)
+                interstitial.Destroy();
             interstitial = new InterstitialAd(interstitialID);
             interstitial.OnAdLoaded += HandleInterstitialLoaded;
             interstitial.OnAdFailedToLoad += HandleInterstitialFailedToLoad;

@@ -62,5 +62,7 @@ namespace GoogleMobileAds.Api
 			Debug.Log("AdMob interstitial shown");
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
 		}
+
+		public void Destroy() => Debug.Log("AdMob interstitial destroyed");
 	}
 }
