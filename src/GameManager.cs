@@ -416,7 +416,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public Vector3 lifterPosition(int levelNumber)
     {
-        Vector3[] levelDescription = {
+        Vector3[] positions = {
                 new Vector3(-146.93f,  78.4f,   -1068.66f),
                 new Vector3(-121.8f,78.4f,-1055.6f),
                 new Vector3(-128.79f,78.4f,-1162.56f),
@@ -431,7 +431,7 @@ public class GameManager : MonoBehaviour
 
             };
 
-        return levelDescription[levelNumber];
+        return positions[levelNumber];
     }
 
     /// <summary>
@@ -439,7 +439,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public Vector3 lifterRotation(int levelNumber)
     {
-        Vector3[] levelDescription = {
+        Vector3[] rotations = {
                  new Vector3(  0,0,0),
                 new Vector3(0f,180 , 0f),
                 new Vector3(0,0,0),
@@ -454,7 +454,7 @@ public class GameManager : MonoBehaviour
 
             };
 
-        return levelDescription[levelNumber];
+        return rotations[levelNumber];
     }
 
     #endregion
