@@ -125,16 +125,16 @@ public class GameManager : MonoBehaviour
 
     void ResetLifter()
     {
-        Transform lifterpo = GameObject.FindGameObjectWithTag("LifterPosition").transform;
-        Lifter.transform.position = lifterpo.position;
-        Lifter.transform.localEulerAngles = new Vector3(lifterpo.localEulerAngles.x, lifterpo.localEulerAngles.y, lifterpo.localEulerAngles.z);
+        Transform lifterPos = GameObject.FindGameObjectWithTag("LifterPosition").transform;
+        Lifter.transform.position = lifterPos.position;
+        Lifter.transform.localEulerAngles = lifterPos.localEulerAngles;
     }
     void ResetPoliceStation() {
 
         Transform PoliceStation = GameObject.Find("PoliceStation").transform;
         Transform PoliceStationPos = GameObject.FindGameObjectWithTag("PoliceStation").transform;
         PoliceStation.position = PoliceStationPos.position;
-        PoliceStation.localEulerAngles = new Vector3(PoliceStationPos.localEulerAngles.x, PoliceStationPos.localEulerAngles.y, PoliceStationPos.localEulerAngles.z);
+        PoliceStation.localEulerAngles = PoliceStationPos.localEulerAngles;
     }
     #endregion
 
