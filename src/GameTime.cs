@@ -55,9 +55,9 @@ public class GameTime : MonoBehaviour {
 	/// Minutes and seconds, for example 150 gives "02:30".
 	/// </summary>
 	string formateTime(){
-		int h = Seconds/ 60;
-		int m = Seconds % 60;
-		return h.ToString("D2") + ":" + m.ToString("D2");
+		int min = Seconds/ 60;
+		int sec = Seconds % 60;
+		return min.ToString("D2") + ":" + sec.ToString("D2");
 	}
 
 	int TotalTime (int levelNumber)
