@@ -8,32 +8,32 @@ public class LiftUpDown : MonoBehaviour {
 	public static LiftUpDown instance;
 	public static bool UP;
 	public static bool Down;
-	private AudioSource folkAudio;
+	private AudioSource forkAudio;
 	void Awake()
 	{
 		instance = this;
 
-		folkAudio = GetComponent<AudioSource>();
+		forkAudio = GetComponent<AudioSource>();
 	}
 	
 	public void UpButtonPressed()
 	{
-		folkAudio.enabled=true;
+		forkAudio.enabled=true;
 		UP = true;
 	}
 	public void UpButtonRelease()
 	{
-		folkAudio.enabled=false;
+		forkAudio.enabled=false;
 		UP = false;
 	}
 	public void DownButtonPressed()
 	{
-		folkAudio.enabled=true;
+		forkAudio.enabled=true;
 		Down = true;
 	}
 	public void DownButtonReleased()
 	{
-		folkAudio.enabled=false;
+		forkAudio.enabled=false;
 		Down = false;
 	}
 	// Update is called once per frame
@@ -41,21 +41,21 @@ public class LiftUpDown : MonoBehaviour {
 		// Local height is kept near the range -1.3 to 1.2; since the checks come before the move,
 		// one frame can overshoot by about speed times deltaTime.
 		if (transform.localPosition.y > 1.2f) {
-				folkAudio.enabled=false;
+				forkAudio.enabled=false;
 				UP = false;
 			}
 			if (transform.localPosition.y < -1.3f) {
-			folkAudio.enabled=false;
+			forkAudio.enabled=false;
 				Down = false;
 			}
 			// Moves at one unit per second in local space, and the sound is switched on again
 			// while a flag stays set.
 			if (UP) {
-			folkAudio.enabled=true;
+			forkAudio.enabled=true;
 			transform.Translate (0, 1*Time.deltaTime, 0);
 			}
 			if (Down) {
-			folkAudio.enabled=true;
+			forkAudio.enabled=true;
 			transform.Translate (0, -1*Time.deltaTime, 0);
 			}
 	}
