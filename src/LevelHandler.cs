@@ -27,10 +27,10 @@ public class LevelHandler : MonoBehaviour
 	{
 		Levels [GameManager.currentLevelNumber].SetActive (true);
 
-		for (int i = Levels.Length, j = 0; j < i; j++)
+		for (int i = 0; i < Levels.Length; i++)
 		{
-			if (j != GameManager.currentLevelNumber)
-				Destroy (Levels [j]);
+			if (i != GameManager.currentLevelNumber)
+				Destroy (Levels [i]);
 		}
 	}
 
