@@ -56,12 +56,10 @@ public class Ads_Manager : MonoBehaviour
       {
             if(isAdInitialized)
             {
-                isAdInitialized = true;
-                return isAdInitialized;
+                return true;
             }
             else
             {
-                isAdInitialized = false;
                 InitializeAds();
                 return false;
             }
@@ -299,8 +297,7 @@ public class Ads_Manager : MonoBehaviour
       /// </summary>
       public void InitUnityAds() 
       {
-            string gameId = null;
-            gameId = unityAdID;
+            string gameId = unityAdID;
 
             if (string.IsNullOrEmpty(gameId)) 
             { 
